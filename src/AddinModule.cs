@@ -565,7 +565,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         {
             try
             {
-                if (taskPaneForm != null && !taskPaneForm.Visible)
+                if (taskPaneForm != null && taskPaneForm.Visible)
                     taskPaneForm.Hide();
             }
             catch { taskPaneForm = null; }
@@ -598,7 +598,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         {
             try
             {
-                if (taskPaneForm != null && !taskPaneForm.Visible)
+                if (taskPaneForm != null && taskPaneForm.Visible)
                     taskPaneForm.Hide();
             }
             catch { taskPaneForm = null; }
@@ -703,11 +703,11 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         {
             try
             {
-                // The document path is the key for the host's XML data, so the data registered for
-                // this document is removed.
+                // The document's full name is the key for the host's XML data, so the data registered
+                // for this document is removed.
                 Microsoft.Office.Interop.Word.Document doc = (e as ADXHostBeforeActionEventArgs).HostObject as Microsoft.Office.Interop.Word.Document;
                 if (doc != null)
-                    hostApp.RemoveXMLData(doc.Path);
+                    hostApp.RemoveXMLData(doc.FullName);
             }
             catch { }
             finally
@@ -986,11 +986,11 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         {
             try
             {
-                // Same as for Word documents: the workbook path is the key for removing the host's
-                // XML data.
+                // Same as for Word documents: the workbook's full name is the key for removing the
+                // host's XML data.
                 Microsoft.Office.Interop.Excel.Workbook wkb = (e as ADXHostBeforeActionEventArgs).HostObject as Microsoft.Office.Interop.Excel.Workbook;
                 if (wkb != null)
-                    hostApp.RemoveXMLData(wkb.Path);
+                    hostApp.RemoveXMLData(wkb.FullName);
             }
             catch { }
             finally

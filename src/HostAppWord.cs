@@ -508,8 +508,12 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
             }
         }
 
+        /// <summary>
+        /// Puts the tickmark's symbols at the selection, which then holds them.
+        /// </summary>
         public void AddWordTickmark(Tickmark tickmark)
         {
+            WordApp.Selection.InsertAfter(tickmark.Symbols);
         }
 
         /// <summary>
@@ -581,8 +585,14 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
             }
         }
 
+        /// <summary>
+        /// The Word counterpart of the Excel tickmark table: the text becomes a comment on the symbols.
+        /// </summary>
         public override void AddTickmark(Tickmark tickmark, string text)
         {
+            AddWordTickmark(tickmark);
+            object comment = text;
+            WordApp.ActiveDocument.Comments.Add(WordApp.Selection.Range, ref comment);
         }
 
         public override void DisableTableLoading(string ID)

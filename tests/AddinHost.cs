@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -8,6 +9,8 @@ using System.Windows.Forms;
 using AddinExpress.MSO;
 using OfficeStandIn;
 using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+using Word = Microsoft.Office.Interop.Word;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -49,6 +52,28 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         }
 
         protected AddinModule Addin { get { return (AddinModule)Office.Addins.Single(); } }
+        protected Excel.Application ExcelApp { get { return (Excel.Application)Office.Application; } }
+        protected Word.Application WordApp { get { return (Word.Application)Office.Application; } }
+
+        /// <summary>The text of a file of the example start, such as templates.xml.</summary>
+        protected static string Example(string file)
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "example", file)))
+                folder = Path.GetDirectoryName(folder);
+            return File.ReadAllText(Path.Combine(folder, "example", file));
+        }
+
+        /// <summary>Writes an Office Open XML package in the test's folder holding the custom XML parts.</summary>
+        protected string Package(string name, params string[] parts)
+        {
+            string path = Path.Combine(Folder, name);
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+                for (int i = 0; i < parts.Length; i++)
+                    using (StreamWriter writer = new StreamWriter(zip.CreateEntry("customXml/item" + (i + 1) + ".xml").Open()))
+                        writer.Write(parts[i]);
+            return name;
+        }
 
         protected string LocalFile(string suffix)
         {
@@ -88,6 +113,25 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
                 answer(form);
             };
             timer.Start();
+        }
+
+        /// <summary>Answers the next message box with OK and gives its message.</summary>
+        protected static Func<string> AnswerMessage()
+        {
+            string message = null;
+            Answer(f => { message = (string)Private(f, "msgbox_text"); f.Close(); });
+            return () => message;
+        }
+
+        /// <summary>Answers the next Open or Save dialog by typing the path and clicking its button.</summary>
+        protected static void AnswerFile(string path)
+        {
+            Answer(f =>
+            {
+                Label label = Find<Label>(f, l => l.Text == "File name:");
+                Find<ComboBox>(f, c => c.Top == label.Top).Text = path;
+                Find<Button>(f, b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
         }
 
         protected static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
