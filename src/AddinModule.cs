@@ -869,13 +869,15 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         {  
             using (TickmarksForm form = new TickmarksForm())
             {
+                // Reading the list decides whether it is local, so it is read before the form is set.
+                Tickmarks.Tickmarks list = getTickmarks();
                 // A host-supplied list opens read-only, with OK disabled, and only a local list is
                 // written back.
                 form.btOk.Enabled = localTickmarks;
                 form.tickmarksDataGridView.ReadOnly = !localTickmarks;
                 // The list is assigned after the read-only settings and is edited in place. The
                 // edits reach the file only on OK with a local list.
-                form.Tickmarks = getTickmarks();
+                form.Tickmarks = list;
                 if (form.ShowDialog() == DialogResult.OK)
                     if (localTickmarks)
                         SaveLocalTickmarks();

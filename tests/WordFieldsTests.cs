@@ -72,16 +72,18 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         public void AReportIsTaggedWithTheChosenResultAndCancelInsertsNothing()
         {
             Document doc = Start("Report.docx");
+            bool parametersShown = false;
             Answer(f =>
             {
                 TemplateResultTypeForm form = (TemplateResultTypeForm)f;
-                Assert.True(form.edParameters.Visible);
+                parametersShown = form.edParameters.Visible;
                 Find<ComboBox>(form).SelectedItem = "RTFBR";
                 Find<TextBox>(form, t => t.Name == "edReportName").Text = "Q1";
                 form.edParameters.Text = " 2024 ";
                 Find<Button>(form, b => b.Name == "btInsert").PerformClick();
             });
             Click("Reports", "Trial balance");
+            Assert.True(parametersShown);
             ContentControl report = doc.ContentControls[1];
             Assert.Equal("TrialBalance(2024).RTFBR('Q1')", report.Tag);
             Assert.Equal(WdContentControlType.wdContentControlRichText, report.Type);

@@ -17,7 +17,7 @@ namespace TorvoNix.AuditDesktop.Tickmarks
     /// A tickmark list, read and written with XmlSerializer. A document's tickmark part is found by its
     /// namespace, DefaultNS.
     /// </summary>
-    [XmlRoot(Namespace = Namespace)]
+    [XmlRoot("Tickmarks", Namespace = Namespace)]
     public class Tickmarks : List<Tickmark>
     {
         internal const string Namespace = "urn:torvonix:auditdesktop:tickmarks";
