@@ -78,7 +78,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
             // 
             // protectFieldsCheckBox
             // 
-            this.protectFieldsCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.addinSettingsBindingSource, "ProtectFields", true));
+            this.protectFieldsCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.addinSettingsBindingSource, "ProtectFields", true));
             resources.ApplyResources(this.protectFieldsCheckBox, "protectFieldsCheckBox");
             this.protectFieldsCheckBox.Name = "protectFieldsCheckBox";
             this.protectFieldsCheckBox.UseVisualStyleBackColor = true;
