@@ -70,6 +70,10 @@ namespace OfficeStandIn
             Controls.Add(menus);
             MainMenuStrip = menus;
             Activated += (s, e) => Act(() => Activate(document));
+            // The add-in's own windows, such as its task pane, change the document too.
+            Timer timer = new Timer { Interval = 500, Enabled = true };
+            timer.Tick += (s, e) => ShowState();
+            FormClosed += (s, e) => timer.Dispose();
             FormClosed += (s, e) =>
             {
                 Act(() => Close(document));
@@ -99,9 +103,16 @@ namespace OfficeStandIn
                 window.Build();
         }
 
+        private void ShowState()
+        {
+            string text = ((document as Excel.Workbook)?.Describe() ?? ((Word.Document)document).Describe()).Replace("\n", Environment.NewLine);
+            if (state.Text != text)
+                state.Text = text;
+        }
+
         private void Build()
         {
-            state.Text = ((document as Excel.Workbook)?.Describe() ?? ((Word.Document)document).Describe()).Replace("\n", Environment.NewLine);
+            ShowState();
             menus.Items.Clear();
             ToolStripMenuItem file = new ToolStripMenuItem("File");
             file.DropDownItems.Add(openPath);

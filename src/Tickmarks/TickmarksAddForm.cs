@@ -16,8 +16,11 @@ namespace TorvoNix.AuditDesktop.Tickmarks
             Button btCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.AddRange(new Control[] { btCancel, btOk });
+            btOk.TabIndex = 0;
+            btCancel.TabIndex = 1;
             Controls.Add(meText);
             Controls.Add(buttons);
+            AcceptButton = btOk;
             CancelButton = btCancel;
         }
     }

@@ -21,6 +21,8 @@ namespace TorvoNix.AuditDesktop.Tickmarks
             tickmarksDataGridView.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Description", HeaderText = "Description", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.AddRange(new Control[] { btCancel, btOk });
+            btOk.TabIndex = 0;
+            btCancel.TabIndex = 1;
             Controls.Add(tickmarksDataGridView);
             Controls.Add(buttons);
             AcceptButton = btOk;
