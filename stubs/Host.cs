@@ -105,7 +105,7 @@ namespace OfficeStandIn
 
         private void ShowState()
         {
-            string text = ((document as Excel.Workbook)?.Describe() ?? ((Word.Document)document).Describe()).Replace("\n", Environment.NewLine);
+            string text = (Text + "\n" + ((document as Excel.Workbook)?.Describe() ?? ((Word.Document)document).Describe())).Replace("\n", Environment.NewLine);
             if (state.Text != text)
                 state.Text = text;
         }
