@@ -41,7 +41,6 @@ namespace AddinExpress.MSO
         public ADXHostBeforeActionEventArgs(object hostObject) { HostObject = hostObject; }
 
         public object HostObject { get; }
-        public bool Cancel { get; set; }
     }
 
     public class ADXRibbonCreateMenuEventArgs : EventArgs

@@ -96,8 +96,6 @@ namespace Microsoft.Office.Core
     {
         private readonly List<DocumentProperty> properties = new List<DocumentProperty>();
 
-        public int Count { get { return properties.Count; } }
-
         public DocumentProperty Add(string Name, bool LinkToContent, object Type, object Value, object LinkSource)
         {
             DocumentProperty property = new DocumentProperty { Name = Name, Type = (MsoDocProperties)Type, Value = Value };

@@ -96,8 +96,6 @@ namespace Microsoft.Office.Interop.Excel
     {
         public Application Application { get; }
         public string FullName { get; }
-        public string Path { get { return System.IO.Path.GetDirectoryName(FullName); } }
-        public string Name { get { return System.IO.Path.GetFileName(FullName); } }
         public Sheets Worksheets { get; }
         public Names Names { get; } = new Names();
         public XmlMaps XmlMaps { get; } = new XmlMaps();
@@ -138,8 +136,6 @@ namespace Microsoft.Office.Interop.Excel
         private readonly List<Worksheet> sheets = new List<Worksheet>();
 
         internal Sheets(Workbook workbook) { this.workbook = workbook; }
-
-        public int Count { get { return sheets.Count; } }
 
         public object Add(object Before = null, object After = null, object Count = null, object Type = null)
         {
@@ -227,7 +223,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public Worksheet Worksheet { get; }
         public int Row { get { return r1; } }
-        public int Column { get { return c1; } }
         public Range Rows { get { return new Range(Worksheet, r1, c1, r2, c2, 'r'); } }
         public Range Columns { get { return new Range(Worksheet, r1, c1, r2, c2, 'l'); } }
         public Range Cells { get { return new Range(Worksheet, r1, c1, r2, c2); } }
@@ -361,17 +356,14 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Hyperlink
     {
-        public string Address { get; set; }
         public string SubAddress { get; set; }
-        public string ScreenTip { get; set; }
-        public string TextToDisplay { get; set; }
     }
 
     public class Hyperlinks : List<Hyperlink>
     {
         public object Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null)
         {
-            Hyperlink link = new Hyperlink { Address = Address, SubAddress = (string)SubAddress, ScreenTip = (string)ScreenTip, TextToDisplay = (string)TextToDisplay };
+            Hyperlink link = new Hyperlink { SubAddress = (string)SubAddress };
             ((Range)Anchor).Hyperlinks.Add(link);
             return link;
         }
@@ -424,14 +416,11 @@ namespace Microsoft.Office.Interop.Excel
     public class XmlMap
     {
         public string Name { get; set; }
-        public string Schema { get; internal set; }
     }
 
     public class XmlMaps : IEnumerable
     {
         private readonly List<XmlMap> maps = new List<XmlMap>();
-
-        public int Count { get { return maps.Count; } }
 
         /// <summary>Adds a map from an XML schema, named after the schema's root element, as Excel does.</summary>
         public XmlMap Add(string Schema, object RootElementName = null)
@@ -440,7 +429,7 @@ namespace Microsoft.Office.Interop.Excel
             XElement root = XDocument.Parse(Schema).Root.Element(xs + "element");
             if (root == null)
                 throw new ArgumentException("The schema declares no root element.");
-            XmlMap map = new XmlMap { Name = (string)root.Attribute("name") + "_Map", Schema = Schema };
+            XmlMap map = new XmlMap { Name = (string)root.Attribute("name") + "_Map" };
             maps.Add(map);
             return map;
         }

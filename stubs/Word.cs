@@ -109,8 +109,6 @@ namespace Microsoft.Office.Interop.Word
 
         public Application Application { get; }
         public string FullName { get; }
-        public string Path { get { return System.IO.Path.GetDirectoryName(FullName); } }
-        public string Name { get { return System.IO.Path.GetFileName(FullName); } }
         public int SaveFormat { get; }
         public Fields Fields { get; }
         public FormFields FormFields { get; }
@@ -228,8 +226,6 @@ namespace Microsoft.Office.Interop.Word
 
         private IEnumerable<Field> All { get { return document.Body.OfType<Field>(); } }
 
-        public int Count { get { return All.Count(); } }
-
         public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
         {
             string code = " DOCPROPERTY " + Text + " ";
@@ -257,8 +253,6 @@ namespace Microsoft.Office.Interop.Word
         private readonly Document document;
 
         internal FormFields(Document document) { this.document = document; }
-
-        public int Count { get { return document.Body.OfType<FormField>().Count(); } }
 
         public FormField Add(Range Range, WdFieldType Type)
         {
@@ -366,11 +360,8 @@ namespace Microsoft.Office.Interop.Word
     public class Shape
     {
         public string Name { get; set; }
-        public float Left { get; internal set; }
-        public float Top { get; internal set; }
         public float Width { get; internal set; }
         public float Height { get; internal set; }
-        public Range Anchor { get; internal set; }
         public WdRelativeHorizontalPosition RelativeHorizontalPosition { get; set; }
         public WdRelativeVerticalPosition RelativeVerticalPosition { get; set; }
         public LineFormat Line { get; } = new LineFormat();
@@ -382,7 +373,7 @@ namespace Microsoft.Office.Interop.Word
     {
         public Shape AddTextbox(MsoTextOrientation Orientation, float Left, float Top, float Width, float Height, ref object Anchor)
         {
-            Shape shape = new Shape { Left = Left, Top = Top, Width = Width, Height = Height, Anchor = (Range)Anchor };
+            Shape shape = new Shape { Width = Width, Height = Height };
             Add(shape);
             return shape;
         }
