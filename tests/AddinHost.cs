@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -25,6 +26,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), "addin-tests-" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
         protected Office Office;
+        private static readonly List<System.Windows.Forms.Timer> answers = new List<System.Windows.Forms.Timer>();
 
         protected AddinHost()
         {
@@ -36,6 +38,8 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
 
         public void Dispose()
         {
+            answers.ForEach(timer => timer.Dispose());
+            answers.Clear();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
             Thread.CurrentThread.CurrentUICulture = culture;
@@ -86,7 +90,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
             return Addin.RibbonTabs.SelectMany(Descendants).OfType<T>().First(c => c.Caption == caption);
         }
 
-        private static System.Collections.Generic.IEnumerable<ADXRibbonControl> Descendants(ADXRibbonControl control)
+        private static IEnumerable<ADXRibbonControl> Descendants(ADXRibbonControl control)
         {
             return new[] { control }.Concat(control.Controls.SelectMany(Descendants));
         }
@@ -104,6 +108,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         protected static void Answer(Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            answers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
@@ -119,7 +124,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         protected static Func<string> AnswerMessage()
         {
             string message = null;
-            Answer(f => { message = (string)Private(f, "msgbox_text"); f.Close(); });
+            Answer(f => { message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); });
             return () => message;
         }
 
@@ -138,17 +143,6 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         {
             return parent.Controls.OfType<T>().FirstOrDefault(match ?? (c => true))
                 ?? parent.Controls.Cast<Control>().Select(c => Find(c, match)).FirstOrDefault(c => c != null);
-        }
-
-        protected static object Private(object o, string field)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null)
-                    return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, field);
         }
     }
 }
