@@ -73,9 +73,9 @@ namespace OfficeStandIn
             // The add-in's own windows, such as its task pane, change the document too.
             Timer timer = new Timer { Interval = 500, Enabled = true };
             timer.Tick += (s, e) => ShowState();
-            FormClosed += (s, e) => timer.Dispose();
             FormClosed += (s, e) =>
             {
+                timer.Dispose();
                 Act(() => Close(document));
                 if (!System.Windows.Forms.Application.OpenForms.OfType<HostWindow>().Any())
                     System.Windows.Forms.Application.ExitThread();
@@ -90,8 +90,7 @@ namespace OfficeStandIn
 
         private static void Close(object document)
         {
-            if (document is Excel.Workbook wb) { if (wb.Application.Workbooks.Cast<object>().Contains(wb)) wb.Close(); }
-            else if (((Word.Document)document).Application.Documents.Cast<object>().Contains(document)) ((Word.Document)document).Close();
+            if (document is Excel.Workbook wb) wb.Close(); else ((Word.Document)document).Close();
         }
 
         /// <summary>Runs what the user asked for, then shows every window's new state; a failure is reported on the console.</summary>
