@@ -513,6 +513,8 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         /// </summary>
         public void AddWordTickmark(Tickmark tickmark)
         {
+            object direction = Word.WdCollapseDirection.wdCollapseEnd;
+            WordApp.Selection.Collapse(ref direction);
             WordApp.Selection.InsertAfter(tickmark.Symbols);
         }
 

@@ -361,9 +361,12 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Hyperlinks : List<Hyperlink>
     {
+        /// <summary>As in Excel, the text to display becomes the anchor's content, a formula when it starts with =.</summary>
         public object Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null)
         {
             Hyperlink link = new Hyperlink { SubAddress = (string)SubAddress };
+            if (TextToDisplay != null)
+                ((Range)Anchor).Formula = TextToDisplay;
             ((Range)Anchor).Hyperlinks.Add(link);
             return link;
         }

@@ -20,6 +20,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdRelativeHorizontalPosition { wdRelativeHorizontalPositionCharacter = 3 }
     public enum WdRelativeVerticalPosition { wdRelativeVerticalPositionLine = 3 }
     public enum WdWrapType { wdWrapTight = 1 }
+    public enum WdCollapseDirection { wdCollapseEnd = 0 }
 
     public class _Application
     {
@@ -189,6 +190,12 @@ namespace Microsoft.Office.Interop.Word
         public Range Range
         {
             get { return inserted != null && inserted.End == document.Body.Count ? inserted : new Range(document, document.Body.Count, document.Body.Count); }
+        }
+
+        /// <summary>Makes the selection an insertion point at its end, the one direction there is.</summary>
+        public void Collapse(ref object Direction)
+        {
+            inserted = new Range(document, Range.End, Range.End);
         }
 
         public void InsertAfter(string Text)

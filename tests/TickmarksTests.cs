@@ -87,6 +87,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
             Assert.Equal("Code", tickmarks.Range["B2"].Value);
             Assert.Equal(new object[] { "TB", "TB!", "Checked" }, tickmarks.Range["B3:D3"].Cast<Range>().Select(c => c.Value));
             Assert.Equal(new object[] { "PY", "PY!", "Footed" }, tickmarks.Range["B4:D4"].Cast<Range>().Select(c => c.Value));
+            Assert.Equal("=Tickmarks!$C$3", sheet.Range["B2"].Formula);
             Assert.Equal("#Tickmarks!$C$3", sheet.Range["B2"].Hyperlinks.Single().SubAddress);
             Assert.Equal("#Tickmarks!$C$4", sheet.Range["C5"].Hyperlinks.Single().SubAddress);
         }
@@ -95,11 +96,10 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         public void WordPutsTheSymbolsAtTheSelectionWithTheTextAsAComment()
         {
             Start("word", 16, "Report.docx");
-            Addin.LoadTickmarksXML(Xml("TB"));
+            Addin.LoadTickmarksXML(Xml("TB", "PY"));
             Insert("TB", "Agreed");
-            var comment = WordApp.ActiveDocument.Comments.Single();
-            Assert.Equal("TB!", comment.Scope.Text);
-            Assert.Equal("Agreed", comment.Text);
+            Insert("PY", "Footed");
+            Assert.Equal(new[] { "TB!: Agreed", "PY!: Footed" }, WordApp.ActiveDocument.Comments.Select(c => c.Scope.Text + ": " + c.Text));
         }
 
         [Fact]
