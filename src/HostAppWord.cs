@@ -509,7 +509,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         }
 
         /// <summary>
-        /// Puts the tickmark's symbols at the selection, which then holds them.
+        /// Puts the tickmark's symbols after the selection, which then holds them alone.
         /// </summary>
         public void AddWordTickmark(Tickmark tickmark)
         {
