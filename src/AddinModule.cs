@@ -166,7 +166,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
         /// <param name="fileName">Name of the file to save into.</param>
         private void SaveTickmarksToFile(string fileName)
         {
-            // With nothing loaded yet, nothing is exported and no file is created.
+            // With no list loaded, nothing is written and no file is created.
             if (tickmarks == null)
                 return;
             StreamWriter writer = null;
@@ -177,9 +177,9 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                 writer = new StreamWriter(fileName, false);
                 tickmarksSerializer.Serialize(writer, tickmarks);
             }
-            catch
+            catch (Exception e)
             {
-                //Do nothing
+                MessageBox.Show(e.Message);
             }
             finally
             {
@@ -203,15 +203,16 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                 if (file.Exists)
                 {
                     fileStream = file.OpenRead();
-                    // A missing file leaves the current list unchanged, and so do read errors,
-                    // which are swallowed.
+                    // A missing file leaves the current list unchanged. A read error is shown and
+                    // drops the list, so nothing is saved from it.
                     tickmarks = (Tickmarks.Tickmarks)tickmarksSerializer.Deserialize(fileStream);
                 }
 
             }
-            catch
+            catch (Exception e)
             {
-                //Do nothing
+                tickmarks = null;
+                MessageBox.Show(e.Message);
             }
             finally
             {
@@ -1017,7 +1018,11 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                 saveFileDialog.DefaultExt = "xml";
                 saveFileDialog.Filter = "XML Files(*.xml)|*.xml";
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    // The list is read first, as a reset may have dropped it since the menu was last opened.
+                    getTickmarks();
                     SaveTickmarksToFile(saveFileDialog.FileName);
+                }
             }
         }
         /// <summary>
@@ -1034,8 +1039,8 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                 openFileDialog.Filter = "XML Files(*.xml)|*.xml";
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // If the chosen file cannot be read or parsed, tickmarks keeps its previous
-                    // value, and that value is what gets saved below.
+                    // If the chosen file cannot be read or parsed, its error is shown and nothing
+                    // is saved below.
                     LoadTickmarksFromFile(openFileDialog.FileName);
                     localTickmarks = true;
                     // The imported list replaces the per-user local file.

@@ -93,6 +93,19 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
         }
 
         [Fact]
+        public void ExcelTakesATickmarksSheetWhateverItsCase()
+        {
+            Start("excel", 16, "Book1.xlsx");
+            Addin.LoadTickmarksXML(Xml("TB"));
+            ((Worksheet)ExcelApp.ActiveWorkbook.Worksheets.Add()).Name = "tickmarks";
+            Worksheet sheet = ExcelApp.ActiveWorkbook.ActiveSheet;
+            sheet.Range["B2"].Select();
+            Insert("TB", "Checked");
+            Assert.Equal(2, ExcelApp.ActiveWorkbook.Worksheets.Cast<Worksheet>().Count());
+            Assert.Equal("=tickmarks!$C$3", sheet.Range["B2"].Formula);
+        }
+
+        [Fact]
         public void WordPutsTheSymbolsAtTheSelectionWithTheTextAsAComment()
         {
             Start("word", 16, "Report.docx");
@@ -150,7 +163,6 @@ namespace TorvoNix.AuditDesktop.OfficeAddins.Tests
             Assert.Equal(3, InsertMenu().Length);
 
             Addin.LoadTickmarksXML(Xml("A", "B"));
-            InsertMenu();
             string exported = Path.Combine(Folder, "exported.xml");
             AnswerFile(exported);
             Ribbon<ADXRibbonButton>("Export").PerformClick();
