@@ -47,7 +47,16 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
             fileName = fileName?.ToUpper() ?? "";
             if (templateXMLData.ContainsKey(fileName))
                 return templateXMLData[fileName];
-            return getTemplateMenuXMLPart()?.XML;
+            CustomXMLPart part = getTemplateMenuXMLPart();
+            try
+            {
+                return part?.XML;
+            }
+            finally
+            {
+                if (part != null)
+                    Marshal.ReleaseComObject(part);
+            }
         }
         
         /// <summary>
@@ -80,7 +89,12 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
 
         public Boolean HasTemplates()
         {
-            return templateXMLData.ContainsKey(FullName?.ToUpper() ?? "") || getTemplateMenuXMLPart() != null;
+            if (templateXMLData.ContainsKey(FullName?.ToUpper() ?? ""))
+                return true;
+            CustomXMLPart part = getTemplateMenuXMLPart();
+            if (part != null)
+                Marshal.ReleaseComObject(part);
+            return part != null;
         }
 
         public String TemplatesXML { get { return GetXMLData(FullName); } }

@@ -170,11 +170,11 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                     {
                         sheets = wb.Worksheets;
                         
-                        // The names are compared with ==, so a sheet named "tickmarks" in
-                        // different casing is not matched and a new sheet is added.
+                        // Sheet names are compared ignoring case, as Excel does, so a sheet named
+                        // "tickmarks" is taken and no second sheet is added.
                         foreach (Worksheet s in sheets)
                         {
-                            if (s.Name==tickmarksSheetName)
+                            if (string.Equals(s.Name, tickmarksSheetName, StringComparison.OrdinalIgnoreCase))
                                 return s;
                             Marshal.ReleaseComObject(s);
                         }
@@ -239,14 +239,21 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                                 // The header goes in columns A to D on the first row below the
                                 // used range. For example, if the used range covers rows 1–5, the
                                 // header lands in row 6.
-                                tableRange = ws.Range[ws.Cells[tableRange.Row+tableRange.Rows.Count, 1], ws.Cells[tableRange.Row+tableRange.Rows.Count, 4]];
+                                Range first = (Range) ws.Cells[tableRange.Row+tableRange.Rows.Count, 1], last = (Range) ws.Cells[tableRange.Row+tableRange.Rows.Count, 4];
+                                Marshal.ReleaseComObject(tableRange);
+                                tableRange = ws.Range[first, last];
+                                Marshal.ReleaseComObject(first);
+                                Marshal.ReleaseComObject(last);
                                 
                                 cell = tableRange[1, 1];
                                 cell.Value = "ID";
+                                Marshal.ReleaseComObject(cell);
                                 cell = tableRange[1, 2];
                                 cell.Value = "Code";
+                                Marshal.ReleaseComObject(cell);
                                 cell = tableRange[1, 3];
                                 cell.Value = "Symbol";
+                                Marshal.ReleaseComObject(cell);
                                 cell = tableRange[1, 4];
                                 cell.Value = "Text";
                                 
@@ -359,18 +366,22 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                         r = n.RefersToRange;
                         // The name grows by one row. The new row is always the last row of the
                         // range it refers to.
-                        n.RefersTo = r.get_Resize(r.Rows.Count + 1, r.Columns.Count);
+                        Range resized = r.get_Resize(r.Rows.Count + 1, r.Columns.Count);
+                        n.RefersTo = resized;
+                        Marshal.ReleaseComObject(resized);
                         Marshal.ReleaseComObject(r);
                         r = n.RefersToRange;
                         lr = r.Rows[r.Rows.Count, Type.Missing];
                         c = lr.Cells[1, 2];
                         c.Value = tickmark.Code;
+                        Marshal.ReleaseComObject(c);
                         c = lr.Cells[1, 3];
                         c.Value = tickmark.Symbols;
                         // The address is taken while c is the Symbol cell, so the link points at
                         // column 3 of the new row as an absolute A1 reference, for example $C$7.
                         string tickmarkAddress =
                             $"{c.get_Address(Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing)}";
+                        Marshal.ReleaseComObject(c);
                         c = lr.Cells[1, 4];
                         c.Value = text;
 
@@ -436,12 +447,17 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                     name = names.Item(i, Type.Missing, Type.Missing);
                     if (name.Name.Equals(ID))
                     {
-                        ((Range) name.RefersToRange.Cells[1, 1]).Value = false;
+                        Range range = name.RefersToRange, cell = (Range) range.Cells[1, 1];
+                        cell.Value = false;
+                        Marshal.ReleaseComObject(cell);
+                        Marshal.ReleaseComObject(range);
                     }
+                    Marshal.ReleaseComObject(name);
                 }
             }
             finally
             {
+                Marshal.ReleaseComObject(names);
                 names = null;
                 name = null;
             }
@@ -459,12 +475,17 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                     name = names.Item(i, Type.Missing, Type.Missing);
                     if (name.Name.Equals(ID))
                     {
-                        ((Range) name.RefersToRange.Cells[1, 1]).Value = true;
+                        Range range = name.RefersToRange, cell = (Range) range.Cells[1, 1];
+                        cell.Value = true;
+                        Marshal.ReleaseComObject(cell);
+                        Marshal.ReleaseComObject(range);
                     }
+                    Marshal.ReleaseComObject(name);
                 }
             }
             finally
             {
+                Marshal.ReleaseComObject(names);
                 names = null;
                 name = null;
             }

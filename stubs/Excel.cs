@@ -164,7 +164,18 @@ namespace Microsoft.Office.Interop.Excel
         internal Worksheet(Workbook parent, string name) { Parent = parent; Name = name; }
 
         public Workbook Parent { get; }
-        public string Name { get; set; }
+        private string name;
+        /// <summary>As in Excel, a name that another sheet of the workbook has, in any case, is refused.</summary>
+        public string Name
+        {
+            get { return name; }
+            set
+            {
+                if (Parent.Worksheets.Cast<Worksheet>().Any(s => s != this && string.Equals(s.Name, value, StringComparison.OrdinalIgnoreCase)))
+                    throw new System.Runtime.InteropServices.COMException("That name is already taken.");
+                name = value;
+            }
+        }
 
         /// <summary>The whole sheet: Range[cell1, cell2] spans two cells, Range["B2:C3"] takes an address.</summary>
         public Range Range { get { return new Range(this, 1, 1, 1048576, 16384); } }
