@@ -1019,7 +1019,8 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
                 saveFileDialog.Filter = "XML Files(*.xml)|*.xml";
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // The list is read first, as a reset may have dropped it since the menu was last opened.
+                    // The list is read first, as a reset may have dropped it since the menu was
+                    // last opened.
                     getTickmarks();
                     SaveTickmarksToFile(saveFileDialog.FileName);
                 }

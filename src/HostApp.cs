@@ -89,12 +89,7 @@ namespace TorvoNix.AuditDesktop.OfficeAddins
 
         public Boolean HasTemplates()
         {
-            if (templateXMLData.ContainsKey(FullName?.ToUpper() ?? ""))
-                return true;
-            CustomXMLPart part = getTemplateMenuXMLPart();
-            if (part != null)
-                Marshal.ReleaseComObject(part);
-            return part != null;
+            return GetXMLData(FullName) != null;
         }
 
         public String TemplatesXML { get { return GetXMLData(FullName); } }
